@@ -1,0 +1,11 @@
+using Newtonsoft.Json.Linq;
+
+namespace SplitExcel
+{
+    public class Result
+    {
+        public string code;
+        public string message;
+        public JToken info;
+    }
+}
