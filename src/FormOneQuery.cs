@@ -155,7 +155,7 @@ namespace SplitExcel
                     // columns 0, 1, 2 and 4.
                     if (eDt.Columns.Count != 5)
                     {
-                        MessageBox.Show("传入的excel格式不符合要求列数为4 Sheet1");
+                        MessageBox.Show("传入的excel格式不符合要求列数为5 Sheet1");
                         return;
                     }
                     DataTable dt = InitRefreshPostProgress(eDt);
@@ -209,7 +209,7 @@ namespace SplitExcel
                 string money = eDt.Rows[i][4].ToString();
                 // Single quotes are doubled so the key cannot end the filter literal early: O'Neil
                 // becomes 'O''Neil'.
-                DataRow[] selRows = dt.Select("id='"+nocode.Replace("'", "''")+"'","");
+                DataRow[] selRows = dt.Select("nocode='"+nocode.Replace("'", "''")+"'","");
                 // Exactly one match folds this amount into the existing row. Zero matches, or
                 // several, add a new row instead.
                 if (selRows.Length == 1)
@@ -344,7 +344,10 @@ namespace SplitExcel
             // FilterIndex is 1-based, so 2 preselects the .xls filter.
             dialog.FilterIndex = 2;
             dialog.RestoreDirectory = true;
-            dialog.ShowDialog();
+            if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            {
+                SplitExcelFile(dialog.FileName);
+            }
         }
 
         /**按行数拆分Excel*/
@@ -441,6 +444,7 @@ namespace SplitExcel
 
         private void ShowSplitTips(string msg)
         {
+            this.label7.Text = msg;
         }
 
         private void SelectExcelFileHandle(object sender, EventArgs e)
@@ -610,7 +614,7 @@ namespace SplitExcel
 
         private void LabelX3_Click(object sender, EventArgs e)
         {
-
+            SelectExcel();
         }
 
         protected override void Dispose(bool disposing)
