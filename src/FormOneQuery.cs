@@ -268,42 +268,47 @@ namespace SplitExcel
                 // the catch and no request is sent.
                 decimal money = Convert.ToDecimal(gr[3].Value.ToString());
                 Result result = QueryCusQuotaData(name, idnum);
-                if ("1".Equals(result.code))
-                {
-                    JObject info = (JObject)result.info;
-                    gr[4].Value = info["AVRAMTB"].ToString();
-                    decimal avlbQuota = Convert.ToDecimal(info["AVRAMTB"].ToString());
-                    // A row is flagged when the amount reaches the available quota. 5000 against
-                    // 5000 is flagged; 4999.99 is not.
-                    if (money >= avlbQuota)
+                // The grid is not thread-safe, so its cells are written on the UI thread.
+                this.Invoke(new EventHandler(delegate {
+                    if ("1".Equals(result.code))
                     {
-                        // Interlocked is needed because many row tasks update these static
-                        // counters at the same time. This counter tallies rows that were flagged
-                        // or whose query failed.
-                        Interlocked.Increment(ref POST_PROGRESS_SUCCESS_CURRENT);
-                        gr[5].Value = StringTable.GetString(11679);
-                        gr[5].CellStyles.Default.Background.Color1 = Color.Red;
-                        gr[6].Value = result.message;
+                        JObject info = (JObject)result.info;
+                        gr[4].Value = info["AVRAMTB"].ToString();
+                        decimal avlbQuota = Convert.ToDecimal(info["AVRAMTB"].ToString());
+                        // A row is flagged when the amount reaches the available quota. 5000 against
+                        // 5000 is flagged; 4999.99 is not.
+                        if (money >= avlbQuota)
+                        {
+                            // Interlocked is needed because many row tasks update these static
+                            // counters at the same time. This counter tallies rows that were flagged
+                            // or whose query failed.
+                            Interlocked.Increment(ref POST_PROGRESS_SUCCESS_CURRENT);
+                            gr[5].Value = StringTable.GetString(11679);
+                            gr[5].CellStyles.Default.Background.Color1 = Color.Red;
+                            gr[6].Value = result.message;
+                        }
+                        else
+                        {
+                            gr[6].Value = result.message;
+                        }
                     }
                     else
                     {
+                        Interlocked.Increment(ref POST_PROGRESS_SUCCESS_CURRENT);
+                        gr[5].Value = StringTable.GetString(11686) + result.message;
                         gr[6].Value = result.message;
+                        gr[5].CellStyles.Default.Background.Color1 = Color.Red;
+                        gr[6].CellStyles.Default.Background.Color1 = Color.Red;
                     }
-                }
-                else
-                {
-                    Interlocked.Increment(ref POST_PROGRESS_SUCCESS_CURRENT);
-                    gr[5].Value = StringTable.GetString(11686) + result.message;
-                    gr[6].Value = result.message;
-                    gr[5].CellStyles.Default.Background.Color1 = Color.Red;
-                    gr[6].CellStyles.Default.Background.Color1 = Color.Red;
-                }
+                }));
             }
             catch (Exception ex)
             {
                 Interlocked.Increment(ref POST_PROGRESS_SUCCESS_CURRENT);
-                gr[5].Value = StringTable.GetString(11672) + ex.Message;
-                gr[6].CellStyles.Default.Background.Color1 = Color.Red;
+                this.Invoke(new EventHandler(delegate {
+                    gr[5].Value = StringTable.GetString(11672) + ex.Message;
+                    gr[6].CellStyles.Default.Background.Color1 = Color.Red;
+                }));
             }
             // Reached on every path, the catch included, so each row adds exactly one to the
             // current count, and the count reaches POST_PROGRESS_TOTAL once every task has ended.

@@ -25,6 +25,8 @@ namespace SplitExcel.Tests
             int port = FreePort();
             new Thread(() => QuotaService.Program.Main(new[] { port.ToString() })) { IsBackground = true }.Start();
             Config.HTTP_CUS_QUOTA_URL = "http://127.0.0.1:" + port + "/quota";
+            // A control touched off its own thread throws, so a grid cell written by a row task does.
+            Control.CheckForIllegalCrossThreadCalls = true;
             ManualResetEventSlim shown = new ManualResetEventSlim();
             Thread ui = new Thread(() =>
             {

@@ -1,6 +1,6 @@
 // Stand-in for the commercial DevComponents SuperGrid control: a read-only DataGridView in virtual
-// mode whose rows and cells live in GridRow and GridCell. Cells may be written from any thread;
-// the grid repaints on its own thread.
+// mode whose rows and cells live in GridRow and GridCell. Writing a cell repaints the grid at once,
+// so, as with the real control, cells are written on the grid's thread.
 using System;
 using System.Collections.ObjectModel;
 using System.Drawing;
@@ -40,7 +40,7 @@ namespace DevComponents.DotNetBar.SuperGrid
         internal void Repaint()
         {
             if (IsHandleCreated)
-                BeginInvoke((MethodInvoker)Invalidate);
+                Invalidate();
         }
 
         protected override void OnCellValueNeeded(DataGridViewCellValueEventArgs e)
