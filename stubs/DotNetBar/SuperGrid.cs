@@ -104,8 +104,9 @@ namespace DevComponents.DotNetBar.SuperGrid
 
         protected override void ClearItems()
         {
-            base.ClearItems();
+            // The view drops its rows first: it may repaint while it does, and reads them here.
             grid.RowCount = 0;
+            base.ClearItems();
         }
     }
 
