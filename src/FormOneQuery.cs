@@ -307,7 +307,7 @@ namespace SplitExcel
                 Interlocked.Increment(ref POST_PROGRESS_SUCCESS_CURRENT);
                 this.Invoke(new EventHandler(delegate {
                     gr[5].Value = StringTable.GetString(11672) + ex.Message;
-                    gr[6].CellStyles.Default.Background.Color1 = Color.Red;
+                    gr[5].CellStyles.Default.Background.Color1 = Color.Red;
                 }));
             }
             // Reached on every path, the catch included, so each row adds exactly one to the
