@@ -393,9 +393,9 @@ namespace SplitExcel
 
         public DataSet splitDataTable(DataTable originalTab, int rowsNum)
         {
-            // With rowsNum 2000, 4500 rows give 4500/2000+1 = 3 tables holding 2000, 2000 and 500
-            // rows. Only the last table takes the remainder.
-            int tabCount = (originalTab.Rows.Count) / rowsNum+1; //把源DataTalbe以rowsNum条数据为一组，分为tabCount组
+            // With rowsNum 2000, 4500 rows give (4500-1)/2000+1 = 3 tables holding 2000, 2000 and
+            // 500 rows, and 4000 rows give 2. Only the last table takes the remainder.
+            int tabCount = (originalTab.Rows.Count - 1) / rowsNum+1; //把源DataTalbe以rowsNum条数据为一组，分为tabCount组
             DataSet ds = new DataSet();
 
                 if (tabCount == 1)
