@@ -191,11 +191,11 @@ namespace SplitExcel
         {
             DataTable dt = new DataTable("dt1");
             dt.Columns.Clear();
-            DataColumn column0 = dt.Columns.Add("nocode", Type.GetType("System.String"));
-            DataColumn column1 = dt.Columns.Add("name", Type.GetType("System.String"));
-            DataColumn column3 =  dt.Columns.Add("id", Type.GetType("System.String"));
-            DataColumn column2 = dt.Columns.Add("money", Type.GetType("System.String"));
-            DataColumn column5 = dt.Columns.Add("is_distinct", Type.GetType("System.Int32"));
+            dt.Columns.Add("nocode", typeof(string));
+            dt.Columns.Add("name", typeof(string));
+            dt.Columns.Add("id", typeof(string));
+            dt.Columns.Add("money", typeof(string));
+            dt.Columns.Add("is_distinct", typeof(int));
             dt.Columns["is_distinct"].AutoIncrement = true;
             dt.Columns["is_distinct"].AutoIncrementSeed = 0;
             dt.Columns["is_distinct"].AutoIncrementStep = 1;
@@ -474,7 +474,7 @@ namespace SplitExcel
         private void CurrentProgressSet()
         {
             // Invoke blocks the calling row task until the UI thread has updated the label.
-            object o = this.Invoke(new EventHandler(delegate {
+            this.Invoke(new EventHandler(delegate {
 
                 this.label7.Text = "处理中 总数" + POST_PROGRESS_TOTAL+"/"+ POST_PROGRESS_CURRENT+" 成功 "+ POST_PROGRESS_SUCCESS_CURRENT;
             }));
@@ -520,7 +520,7 @@ namespace SplitExcel
         {
             this.Invoke(new EventHandler(delegate
             {
-                this.label2.Text = msg.ToString();
+                this.label2.Text = msg;
             }));
         }
 
