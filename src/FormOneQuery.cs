@@ -215,11 +215,11 @@ namespace SplitExcel
                 if (selRows.Length == 1)
                 {
                     int index = Convert.ToInt32(selRows[0]["is_distinct"]);
-                    decimal  moneyInt = Convert.ToDecimal(selRows[0]["money"]);
+                    decimal  moneySum = Convert.ToDecimal(selRows[0]["money"]);
                     // Amounts are summed as decimals and stored back as text, because the column
                     // is String; "100.5" plus "20" gives "120.5". A non-numeric amount makes
                     // Convert.ToDecimal throw, which ends the whole load.
-                    dt.Rows[index]["money"] = String.Format("{0}", moneyInt + Convert.ToDecimal(money));
+                    dt.Rows[index]["money"] = String.Format("{0}", moneySum + Convert.ToDecimal(money));
                 }
                 else
                 {
@@ -493,12 +493,12 @@ namespace SplitExcel
             // The input must split into exactly two parts on '/': "a/b" queries with a as name and
             // b as idnum. Anything else shows a hint and sends no query.
             string[] account = authorize.Split('/');
-            string accounst = authorize;
-            string pwd = authorize;
+            string name = authorize;
+            string idnum = authorize;
             if (account.Length == 2)
             {
-                accounst = account[0];
-                pwd = account[1];
+                name = account[0];
+                idnum = account[1];
             }
             else
             {
@@ -507,7 +507,7 @@ namespace SplitExcel
             }
             // The request runs off the UI thread, and DoUIUpdate marshals the message back to it.
             Action action = () => {
-                Result result = QueryCusQuotaData(accounst, pwd);
+                Result result = QueryCusQuotaData(name, idnum);
                 DoUIUpdate(result.message);
             };
             AsyncWaitHelper.AsyncWaitDo(this, action, () => { });
@@ -541,9 +541,9 @@ namespace SplitExcel
             {
                 parasMap.Add("zaldenia_ajax_type", StringTable.GetString(10357));
                 //获取数据
-                var cusQotaInfoReturn = HttpHelpers.Post(Config.HTTP_CUS_QUOTA_URL, parasMap, null);
+                var cusQuotaInfoReturn = HttpHelpers.Post(Config.HTTP_CUS_QUOTA_URL, parasMap, null);
                 //解析数据
-                JObject cusQuotaJson = (JObject)JsonConvert.DeserializeObject(cusQotaInfoReturn);
+                JObject cusQuotaJson = (JObject)JsonConvert.DeserializeObject(cusQuotaInfoReturn);
                 result = new Result();
                 result.code = cusQuotaJson["result"].ToString();
                 result.message = cusQuotaJson["infoext"].ToString();
@@ -573,12 +573,12 @@ namespace SplitExcel
                 {
                     string textNum = textBoxXCheck.Text;
                     string[] account = textNum.Split('/');
-                    string accounst = textNum;
-                    string pwd = textNum;
+                    string name = textNum;
+                    string idnum = textNum;
                     if (account.Length == 2)
                     {
-                        accounst = account[0];
-                        pwd = account[1];
+                        name = account[0];
+                        idnum = account[1];
                     }
                     else
                     {
@@ -586,7 +586,7 @@ namespace SplitExcel
                         return;
                     }
                     Action action = () => {
-                        Result result = QueryCusQuotaData(accounst, pwd);
+                        Result result = QueryCusQuotaData(name, idnum);
                         DoUIUpdate(result.message);
                     };
                     AsyncWaitHelper.AsyncWaitDo(this, action, () => { });
