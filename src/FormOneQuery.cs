@@ -565,7 +565,7 @@ namespace SplitExcel
             return result;
         }
 
-        private void TextBoxX1_KeyPress(object sender, KeyPressEventArgs e)
+        private void TextBoxXCheck_KeyPress(object sender, KeyPressEventArgs e)
         {
             // Enter in the box does the same as the query button.
             if (e.KeyChar == '\r') {
@@ -612,12 +612,12 @@ namespace SplitExcel
             WriteTplFileToAppPath();
         }
 
-        private void linkLabel2_LinkClicked(object sender, EventArgs e)
+        private void LabelX2_Click(object sender, EventArgs e)
         {
             WriteTplFileToAppPath2();
         }
 
-        private void LabelX3_Click(object sender, EventArgs e)
+        private void ButtonX3_Click(object sender, EventArgs e)
         {
             SelectExcel();
         }
@@ -759,7 +759,7 @@ namespace SplitExcel
             this.labelX2.Size = new System.Drawing.Size(98, 23);
             this.labelX2.TabIndex = 30;
             this.labelX2.Text = StringTable.GetString(10587);
-            this.labelX2.Click += new System.EventHandler(this.linkLabel2_LinkClicked);
+            this.labelX2.Click += new System.EventHandler(this.LabelX2_Click);
             // 
             // buttonX3
             // 
@@ -771,7 +771,7 @@ namespace SplitExcel
             this.buttonX3.Size = new System.Drawing.Size(128, 32);
             this.buttonX3.TabIndex = 25;
             this.buttonX3.Text = StringTable.GetString(10604);
-            this.buttonX3.Click += new System.EventHandler(this.LabelX3_Click);
+            this.buttonX3.Click += new System.EventHandler(this.ButtonX3_Click);
             // 
             // labelX3
             // 
@@ -914,7 +914,7 @@ namespace SplitExcel
             this.textBoxXCheck.PreventEnterBeep = true;
             this.textBoxXCheck.Size = new System.Drawing.Size(448, 26);
             this.textBoxXCheck.TabIndex = 18;
-            this.textBoxXCheck.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.TextBoxX1_KeyPress);
+            this.textBoxXCheck.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.TextBoxXCheck_KeyPress);
             // 
             // labelX5
             // 

@@ -131,7 +131,7 @@ namespace SplitExcel.Tests
             OnUi(() =>
             {
                 Field<Control>("textBoxXCheck").Text = "zhaoliu";
-                return Call("TextBoxX1_KeyPress", null, new KeyPressEventArgs('\r'));
+                return Call("TextBoxXCheck_KeyPress", null, new KeyPressEventArgs('\r'));
             });
             WaitFor(() => Text("label2").StartsWith("请填写"));
         }
